@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using Microsoft.SharePoint;
+
+namespace MyWebPart
+{
+    /// <summary>
+    /// Decides per portfolio item which FinancniProgram entries it yields.
+    /// </summary>
+    public class SpravujFinancniProgramy : ISpravujFinancniProgramy
+    {
+
+        public SpravujFinancniProgramy()
+        { 
+        }
+
+        /// <summary>
+        /// Linear scan of Klienti. Returns the first item whose Rodné číslo matches, or null when
+        /// none does.
+        /// </summary>
+        SPListItem DejKlienta(string rodneCislo)
+        {
+            using (SPSite webSite = new SPSite(@"http://portal.example/financniportfolia/Default.aspx"))
+            {
+                using (SPWeb oWeb = webSite.OpenWeb())
+                {
+                    SPList oList = oWeb.Lists["Klienti"];
+                    foreach (SPListItem item in oList.Items)
+                    {
+                        if (item["Rodné číslo"].ToString() == rodneCislo)
+                        {
+                            return item;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        public List<FinancniProgram> DejFinancniProgramy(SPListItem finPortfolium)
+        {
+            List<FinancniProgram> finProgramy = new List<FinancniProgram>();
+            // A portfolio counts only when this field's text is non-empty. It then yields exactly
+            // one program, otherwise an empty list.
+            if (finPortfolium["Penzijní připojištění (stávající)"].ToString() != "")
+            {
+                finProgramy.Add(new FinancniProgram(finPortfolium));
+            }
+            return finProgramy;
+        }
+    }
+}
