@@ -36,6 +36,29 @@ namespace MyWebPart
             return null;
         }
 
+        /// <summary>
+        /// Linear scan of Penzijní připojištění (stávající). Returns the first item whose Název
+        /// matches, or null when none does.
+        /// </summary>
+        SPListItem DejFinancniProgram(string nazev)
+        {
+            using (SPSite webSite = new SPSite(@"http://portal.example/financniportfolia/Default.aspx"))
+            {
+                using (SPWeb oWeb = webSite.OpenWeb())
+                {
+                    SPList oList = oWeb.Lists["Penzijní připojištění (stávající)"];
+                    foreach (SPListItem item in oList.Items)
+                    {
+                        if (item["Název"].ToString() == nazev)
+                        {
+                            return item;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
         public List<FinancniProgram> DejFinancniProgramy(SPListItem finPortfolium)
         {
             List<FinancniProgram> finProgramy = new List<FinancniProgram>();
@@ -43,7 +66,11 @@ namespace MyWebPart
             // one program, otherwise an empty list.
             if (finPortfolium["Penzijní připojištění (stávající)"].ToString() != "")
             {
-                finProgramy.Add(new FinancniProgram(finPortfolium));
+                FinancniProgram finProgram = new FinancniProgram(finPortfolium);
+                finProgram.FinProgramNazev = finPortfolium["Penzijní připojištění (stávající)"].ToString();
+                finProgram.FinProgram = DejFinancniProgram(finProgram.FinProgramNazev);
+                finProgram.Klient = DejKlienta(finProgram.FinProgram["Klient"].ToString());
+                finProgramy.Add(finProgram);
             }
             return finProgramy;
         }
