@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Web;
 using System.Web.UI;
 using Microsoft.SharePoint.WebControls;
 using MyWebPart;
@@ -68,5 +69,23 @@ public class WebPart1Tests
         grid.DataBind();
 
         Assert.Equal(new[] { "3", "2", "1" }, Rows(grid).Select(row => row[2]));
+    }
+
+    [Fact]
+    public void FilterFromTheQueryStringKeepsOnlyThatClient()
+    {
+        HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/Default.aspx", "Klient=8001011234"),
+            new HttpResponse(TextWriter.Null));
+        try
+        {
+            SPGridView grid = Grid("Novák\tPP-1\nSvoboda\tPP-2\n", "PP-2\t8001011234\nPP-1\t7505051111\n",
+                "8001011234\n7505051111\n");
+
+            Assert.Equal(new[] { new[] { "Svoboda", "PP-2", "8001011234" } }, Rows(grid));
+        }
+        finally
+        {
+            HttpContext.Current = null;
+        }
     }
 }
