@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Microsoft.SharePoint.WebControls;
 using MyWebPart;
 using Xunit;
@@ -24,8 +25,8 @@ public class WebPart1Tests
 
     static string[][] Rows(SPGridView grid)
     {
-        return grid.Rows.Cast<System.Web.UI.WebControls.GridViewRow>()
-            .Select(row => row.Cells.Cast<System.Web.UI.WebControls.TableCell>().Select(cell => cell.Text).ToArray())
+        return grid.Rows.Cast<GridViewRow>()
+            .Select(row => row.Cells.Cast<TableCell>().Select(cell => cell.Text).ToArray())
             .ToArray();
     }
 
