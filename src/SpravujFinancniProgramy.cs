@@ -62,9 +62,9 @@ namespace MyWebPart
         public List<FinancniProgram> DejFinancniProgramy(SPListItem finPortfolium)
         {
             List<FinancniProgram> finProgramy = new List<FinancniProgram>();
-            // A portfolio counts only when this field's text is non-empty. It then yields exactly
-            // one program, otherwise an empty list.
-            if (finPortfolium["Penzijní připojištění (stávající)"].ToString() != "")
+            // A portfolio counts only when this field's text is non-empty; an empty field reads as
+            // null. It then yields exactly one program, otherwise an empty list.
+            if ((finPortfolium["Penzijní připojištění (stávající)"] ?? "").ToString() != "")
             {
                 FinancniProgram finProgram = new FinancniProgram(finPortfolium);
                 finProgram.FinProgramNazev = finPortfolium["Penzijní připojištění (stávající)"].ToString();

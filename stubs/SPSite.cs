@@ -1,6 +1,6 @@
 // Stand-in for SharePoint: one site whose lists are tab-separated UTF-8 files named
 // "<list title>.tsv" in the folder named by SHAREPOINT_LISTS. The first line holds the field
-// names, each further line one item.
+// names, each further line one item; an empty cell reads as null, as an empty field does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -82,7 +82,7 @@ namespace Microsoft.SharePoint
         {
             for (int i = 0; i < fields.Length; i++)
             {
-                values[fields[i]] = i < cells.Length ? cells[i] : "";
+                values[fields[i]] = i < cells.Length && cells[i] != "" ? cells[i] : null;
             }
         }
 
