@@ -152,13 +152,13 @@ namespace MyWebPart
             oGrid.AllowFiltering = true;
             oGrid.FilterDataFields = "Název";
             oGrid.FilteredDataSourcePropertyName = "FilterExpression";
-            // {1} takes the field name and {0} the typed value. Each later assignment replaces the
-            // earlier one, so after these lines Klient is the filter field in effect.
+            // {1} takes the field name and {0} the typed value. FilterDataFields lists the filter
+            // field of each column, comma-separated and by position, so each field is appended.
             oGrid.FilteredDataSourcePropertyFormat = "{1} like '{0}'";
-            oGrid.FilterDataFields = "Smlouvy";
+            oGrid.FilterDataFields += ",Smlouvy";
             oGrid.FilteredDataSourcePropertyName = "FilterExpression";
             oGrid.FilteredDataSourcePropertyFormat = "{1} like '{0}'";
-            oGrid.FilterDataFields = "Klient";
+            oGrid.FilterDataFields += ",Klient";
             oGrid.FilteredDataSourcePropertyName = "FilterExpression";
             oGrid.FilteredDataSourcePropertyFormat = "{1} like '{0}'";
             // Must equal ds.ID set above, or the grid cannot find its data source.

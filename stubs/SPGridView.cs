@@ -12,14 +12,20 @@ namespace Microsoft.SharePoint.WebControls
         public string FilteredDataSourcePropertyFormat { get; set; }
 
         // Hands the filter to the data source, e.g. FilterExpression = "Klient like '8001011234'".
+        // The query string names a column by its header; FilterDataFields lists, comma-separated and
+        // by column position, the field that each column filters on.
         protected override void PerformSelect()
         {
-            string value = HttpContext.Current?.Request.QueryString[FilterDataFields];
-            if (AllowFiltering && value != null)
+            string[] fields = AllowFiltering ? FilterDataFields.Split(',') : new string[0];
+            for (int i = 0; i < Columns.Count && i < fields.Length; i++)
             {
-                object dataSource = GetDataSource();
-                dataSource.GetType().GetProperty(FilteredDataSourcePropertyName)
-                    .SetValue(dataSource, string.Format(FilteredDataSourcePropertyFormat, value, FilterDataFields), null);
+                string value = HttpContext.Current?.Request.QueryString[Columns[i].HeaderText];
+                if (value != null && fields[i] != "")
+                {
+                    object dataSource = GetDataSource();
+                    dataSource.GetType().GetProperty(FilteredDataSourcePropertyName)
+                        .SetValue(dataSource, string.Format(FilteredDataSourcePropertyFormat, value, fields[i]), null);
+                }
             }
             base.PerformSelect();
         }

@@ -72,10 +72,12 @@ public class WebPart1Tests
         Assert.Equal(new[] { "3", "2", "1" }, Rows(grid).Select(row => row[2]));
     }
 
-    [Fact]
-    public void FilterFromTheQueryStringKeepsOnlyThatClient()
+    [Theory]
+    [InlineData("Klient=8001011234")]
+    [InlineData("Název=Svoboda")]
+    public void FilterOnAColumnKeepsOnlyTheMatchingRows(string query)
     {
-        HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/Default.aspx", "Klient=8001011234"),
+        HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/Default.aspx", query),
             new HttpResponse(TextWriter.Null));
         try
         {
