@@ -26,7 +26,7 @@ namespace MyWebPart
                     SPList oList = oWeb.Lists["Klienti"];
                     foreach (SPListItem item in oList.Items)
                     {
-                        if (item["Rodné číslo"].ToString() == rodneCislo)
+                        if ((item["Rodné číslo"] ?? "").ToString() == rodneCislo)
                         {
                             return item;
                         }

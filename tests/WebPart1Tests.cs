@@ -35,7 +35,7 @@ public class WebPart1Tests
     {
         SPGridView grid = Grid("Novák\tPP-1\nPrázdné\t\nSvoboda\tPP-2\n",
             "PP-2\t8001011234\nPP-1\t7505051111\n",
-            "8001011234\n7505051111\n");
+            "\n8001011234\n7505051111\n");
 
         Assert.Equal(new[]
         {
