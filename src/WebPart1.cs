@@ -130,23 +130,23 @@ namespace MyWebPart
             oGrid.AllowSorting = true;
 
             // Create the bound fields for the grid columns.
-            BoundField IDBoundField = new BoundField();
-            IDBoundField.DataField = "Název";
-            IDBoundField.HeaderText = "Název";
-            IDBoundField.SortExpression = "Název";
-            oGrid.Columns.Add(IDBoundField);
+            BoundField nazevField = new BoundField();
+            nazevField.DataField = "Název";
+            nazevField.HeaderText = "Název";
+            nazevField.SortExpression = "Název";
+            oGrid.Columns.Add(nazevField);
 
-            BoundField NameField = new BoundField();
-            NameField.DataField = "Smlouvy";
-            NameField.HeaderText = "Smlouvy";
-            NameField.SortExpression = "Smlouvy";
-            oGrid.Columns.Add(NameField);
+            BoundField smlouvyField = new BoundField();
+            smlouvyField.DataField = "Smlouvy";
+            smlouvyField.HeaderText = "Smlouvy";
+            smlouvyField.SortExpression = "Smlouvy";
+            oGrid.Columns.Add(smlouvyField);
 
-            BoundField ManagerField = new BoundField();
-            ManagerField.DataField = "Klient";
-            ManagerField.HeaderText = "Klient";
-            ManagerField.SortExpression = "Klient";
-            oGrid.Columns.Add(ManagerField);
+            BoundField klientField = new BoundField();
+            klientField.DataField = "Klient";
+            klientField.HeaderText = "Klient";
+            klientField.SortExpression = "Klient";
+            oGrid.Columns.Add(klientField);
 
             // Set the data source property equal to the data source object.
             oGrid.AllowFiltering = true;
