@@ -156,11 +156,7 @@ namespace MyWebPart
             // field of each column, comma-separated and by position, so each field is appended.
             oGrid.FilteredDataSourcePropertyFormat = "{1} like '{0}'";
             oGrid.FilterDataFields += ",Smlouvy";
-            oGrid.FilteredDataSourcePropertyName = "FilterExpression";
-            oGrid.FilteredDataSourcePropertyFormat = "{1} like '{0}'";
             oGrid.FilterDataFields += ",Klient";
-            oGrid.FilteredDataSourcePropertyName = "FilterExpression";
-            oGrid.FilteredDataSourcePropertyFormat = "{1} like '{0}'";
             // Must equal ds.ID set above, or the grid cannot find its data source.
             oGrid.DataSourceID= "myDataSource";
             
