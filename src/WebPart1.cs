@@ -44,7 +44,6 @@ namespace MyWebPart
         /// </summary>
         string GetClient(string pp)
         {
-            string client = "";
             // The using blocks dispose SPSite and SPWeb on the early return as well.
             using (SPSite webSite = new SPSite(@"http://portal.example/financniportfolia/Default.aspx"))
             {
@@ -55,8 +54,7 @@ namespace MyWebPart
                     {
                         if (item["Název"].ToString() == pp)
                         {
-                            client = item["Klient"].ToString();
-                            return client;
+                            return item["Klient"].ToString();
                         }
                     }
                 }
@@ -79,9 +77,6 @@ namespace MyWebPart
             sourceDataTable.Columns.Add("Název");
             sourceDataTable.Columns.Add("Smlouvy");
             sourceDataTable.Columns.Add("Klient");
-           
-            DataRow dtRow;
-            FinancniProgramSloupec finPogSloupec = new FinancniProgramSloupec();
 
             using (SPSite webSite = new SPSite(@"http://portal.example/financniportfolia/Default.aspx"))
             {
@@ -94,12 +89,10 @@ namespace MyWebPart
                     {
                         SPListItem finPortfolium = item;
                         ISpravujFinancniProgramy spravujFinancniProgramy = new SpravujFinancniProgramy();
-                        List<FinancniProgram> financiProgramy = new List<FinancniProgram>();
-
-                        financiProgramy = spravujFinancniProgramy.DejFinancniProgramy(finPortfolium);
+                        List<FinancniProgram> financiProgramy = spravujFinancniProgramy.DejFinancniProgramy(finPortfolium);
                         foreach (FinancniProgram finProg in financiProgramy)
                         {
-                            dtRow = VytvorDataRow(finProg.FinPortfolium["Název"].ToString(),
+                            VytvorDataRow(finProg.FinPortfolium["Název"].ToString(),
                                 finProg.FinProgram["Název"].ToString(), finProg.Klient["Rodné číslo"].ToString());
                         }
                     }
@@ -110,13 +103,12 @@ namespace MyWebPart
             myDataTable = new DataTableWrapper(sourceDataTable);
 
             // Create an object data source instance.
-            Type myDataTableType = myDataTable.GetType();
             ObjectDataSource ds = new ObjectDataSource();
             ds.ID = "myDataSource";
             // ObjectDataSource would create this type by name. ds_ObjectCreating supplies the
             // instance instead, which it must, because DataTableWrapper has no parameterless
             // constructor.
-            ds.TypeName = myDataTableType.AssemblyQualifiedName;
+            ds.TypeName = myDataTable.GetType().AssemblyQualifiedName;
             ds.SelectMethod = "GetTable";
             ds.ObjectCreating += new ObjectDataSourceObjectEventHandler(ds_ObjectCreating);
 
